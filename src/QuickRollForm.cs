@@ -296,8 +296,8 @@ namespace DD_Attack_Roller
 			// button1
 			// 
 			this.button1.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular);
-			this.button1.Location = new System.Drawing.Point(184, 155);
-			this.button1.Size = new System.Drawing.Size(48, 18);
+			this.button1.Location = new System.Drawing.Point(184, 153);
+			this.button1.Size = new System.Drawing.Size(48, 20);
 			this.button1.Text = "Clear";
 			this.button1.Click += new System.EventHandler(this.button1_Click);
 			// 
