@@ -57,6 +57,11 @@ public class Sound
     private string m_fileName;
 
     /// <summary>
+    /// Pins the sound bytes while PlaySound may still read them
+    /// </summary>
+    private GCHandle m_soundHandle;
+
+    /// <summary>
     /// Plays a sound from file.
     /// </summary>
     /// <param name="szSound">Path and Filename</param>
@@ -69,12 +74,12 @@ public class Sound
     /// <summary>
     /// Plays a sound from memory.
     /// </summary>
-    /// <param name="szSound">The byte array to play from.</param>
+    /// <param name="szSound">The pinned byte array to play from.</param>
     /// <param name="hMod">Handle to sound</param>
     /// <param name="flags">Flags specifying how the sound is handled.</param>
     /// <returns>True of succeeded, otherwise false.</returns>
     [DllImport("CoreDll.DLL",EntryPoint="PlaySound",SetLastError=true)]
-    private extern static int WCE_PlaySoundBytes(byte[] szSound, System.IntPtr hMod, int flags);
+    private extern static int WCE_PlaySoundBytes(IntPtr szSound, System.IntPtr hMod, int flags);
 
 	// Constructors
     /// <summary>
@@ -95,10 +100,12 @@ public class Sound
     public Sound(System.IO.Stream stream)
     {
         // The whole stream is held as one byte array because memory playback passes the complete
-        // wave data to PlaySound. Its length is cast to int, so it must fit in an int.
-        m_soundBytes = new byte[stream.Length];
-        // Reads from the stream's current position in a single call.
-        stream.Read(m_soundBytes, 0, (int)stream.Length);
+        // wave data to PlaySound.
+        m_soundBytes = new byte[stream.Length - stream.Position];
+        // Reads from the stream's current position to its end, in as many calls as that takes.
+        int read = 0, count;
+        while (read < m_soundBytes.Length && (count = stream.Read(m_soundBytes, read, m_soundBytes.Length - read)) > 0)
+            read += count;
 	}
 
 	// Methods
@@ -115,8 +122,13 @@ public class Sound
 			// Play async, free after stopped.
 			WCE_PlaySound(m_fileName, IntPtr.Zero, (int)(Flags.SND_ASYNC | Flags.SND_FILENAME));
         else
-			// Play async, memory, free after stopped.
-			WCE_PlaySoundBytes(m_soundBytes,IntPtr.Zero, (int)(Flags.SND_ASYNC | Flags.SND_MEMORY));
+        {
+			// Play async, memory, free after stopped. PlaySound reads the bytes after it returns,
+			// so they stay pinned until Stop.
+			if (!m_soundHandle.IsAllocated)
+				m_soundHandle = GCHandle.Alloc(m_soundBytes, GCHandleType.Pinned);
+			WCE_PlaySoundBytes(m_soundHandle.AddrOfPinnedObject(),IntPtr.Zero, (int)(Flags.SND_ASYNC | Flags.SND_MEMORY));
+        }
 	}
 
 
@@ -127,6 +139,9 @@ public class Sound
     {
 		//Stop currently playing sound.
 		WCE_PlaySound(null, IntPtr.Zero, (int)(Flags.SND_FILENAME));
+		// Nothing plays now, so the bytes may move again.
+		if (m_soundHandle.IsAllocated)
+			m_soundHandle.Free();
 	}
 
 }
